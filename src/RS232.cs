@@ -118,6 +118,20 @@ namespace BrineRex
             {
             }
         }
+
+        private void PollChannel()
+        {
+            var port = _commPort;
+            while (port.IsOpen)
+            {
+                // One poller at a time, should a quick close and reopen leave an earlier one running.
+                lock (threadLock)
+                {
+                    Event_DataReceived(port, null);
+                }
+                Thread.Sleep(5);
+            }
+        }
         #endregion
 
 		internal void SendChannelData(byte[] thePacket, int theLength)
@@ -162,6 +176,9 @@ namespace BrineRex
                     _commPort.PortName = channelName;
 					_commPort.Open();
 					_channelStatus = ("Open");
+					// Mono never raises DataReceived, so poll the port while it is open.
+					if (Type.GetType("Mono.Runtime") != null)
+						new Thread(PollChannel) { IsBackground = true }.Start();
 					ok = true;
 				}
 				else
