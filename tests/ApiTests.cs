@@ -1,0 +1,59 @@
+using System;
+using Xunit;
+
+namespace BrineRex.Tests
+{
+    // Runs against the stand-in board that stubs/with-board puts at BOARD_PORT.
+    public class ApiTests : IDisposable
+    {
+        private static readonly string Port = Environment.GetEnvironmentVariable("BOARD_PORT");
+
+        public ApiTests()
+        {
+            API.Login(Port);
+        }
+
+        public void Dispose()
+        {
+            API.Logoff();
+        }
+
+        [Fact]
+        public void LoginIsTrueOnTheBoardAndFalseOnAMissingPort()
+        {
+            API.Logoff();
+            Assert.True(API.Login(Port));
+            API.Logoff();
+            Assert.False(API.Login("/dev/no-such-port"));
+        }
+
+        [Fact]
+        public void SendDataOKIsTrueForASetAndFalseWhenUnanswered()
+        {
+            Assert.True(API.SendDataOK("SN 1234"));
+            Assert.False(API.SendDataOK("S"));
+        }
+
+        [Fact]
+        public void ReadDataOKReturnsTheValueSet()
+        {
+            Assert.True(API.SendDataOK("CH 42"));
+            Assert.Equal("42", API.ReadDataOK("CH"));
+        }
+
+        [Fact]
+        public void VerifyDataOKComparesTheValueRead()
+        {
+            Assert.True(API.SendDataOK("VL 77"));
+            Assert.True(API.VerifyDataOK("VL", "77"));
+            Assert.False(API.VerifyDataOK("VL", "78"));
+        }
+
+        [Fact]
+        public void NothingIsAnsweredAfterLogoff()
+        {
+            Assert.True(API.Logoff());
+            Assert.False(API.SendDataOK("SN 1234"));
+        }
+    }
+}
