@@ -35,10 +35,12 @@ namespace BrineRex.Tests
         }
 
         [Fact]
-        public void ReadDataOKReturnsTheValueSet()
+        public void ReadDataOKReturnsTheValueSetAndNothingWhenUnanswered()
         {
-            Assert.True(API.SendDataOK("CH 42"));
-            Assert.Equal("42", API.ReadDataOK("CH"));
+            // An 'O' within the first four bytes of the reply is kept, so a name may begin with it.
+            Assert.True(API.SendDataOK("OM 42"));
+            Assert.Equal("42", API.ReadDataOK("OM"));
+            Assert.Equal("", API.ReadDataOK("O"));
         }
 
         [Fact]
