@@ -222,10 +222,15 @@ namespace BrineRex
             _transportRS232.InitChannel(Cache.BaudRate, Cache.DataBits, Cache.StopBits, Cache.Parity, Cache.FlowControl);
             if (_transportRS232.OpenChannel(commPort))
             {
-                // True only if the port opens and the board answers the login command with OK.
+                // True only if the port opens and the board answers the login command with OK;
+                // otherwise the port is closed again, so the next Login opens its own.
                 if (SendDataOK("RENNETIX"))
                 {
                     result = true;
+                }
+                else
+                {
+                    _transportRS232.CloseChannel();
                 }
             }
             return result;

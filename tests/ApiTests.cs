@@ -19,12 +19,15 @@ namespace BrineRex.Tests
         }
 
         [Fact]
-        public void LoginIsTrueOnTheBoardAndFalseOnAMissingPort()
+        public void LoginIsTrueOnTheBoardAndFalseOnAMissingOrSilentPort()
         {
             API.Logoff();
             Assert.True(API.Login(Port));
             API.Logoff();
             Assert.False(API.Login("/dev/no-such-port"));
+            // /dev/ptmx opens but nothing answers; the board's port is opened afresh after it.
+            Assert.False(API.Login("/dev/ptmx"));
+            Assert.True(API.Login(Port));
         }
 
         [Fact]
