@@ -201,7 +201,7 @@ namespace BrineRex
 
         public static bool Logoff()
         {
-            bool result = true;
+            bool result = false;
 
             // The channel is closed only when the board acknowledges "EX".
             if (SendDataOK("EX"))

@@ -54,14 +54,17 @@ namespace BrineRex
 
         internal void ClearBuffer()
         {
-            var x = 0;
-            while (x < Cache.BUFFER_SIZE)
+            lock (threadLock)
             {
-                _receiveBuffer[x] = 0;
-                x++;
+                var x = 0;
+                while (x < Cache.BUFFER_SIZE)
+                {
+                    _receiveBuffer[x] = 0;
+                    x++;
+                }
+                _receiveBufferHead = 0;
+                _receiveBufferTail = 0;
             }
-            _receiveBufferHead = 0;
-            _receiveBufferTail = 0;
         }
 
         internal int GetPacketSizeByte()
