@@ -169,7 +169,7 @@ namespace BrineRex
 			return _channelStatus;
 		}
 
-		private bool OpenChannel2(string channelName)
+		private bool OpenChannelOnce(string channelName)
 		{
 			var ok = false;
 			try
@@ -206,7 +206,7 @@ namespace BrineRex
                 {
                     if (count < 3)
                     {
-                        ok = OpenChannel2(channelName);
+                        ok = OpenChannelOnce(channelName);
                         if (ok)
                         {
                             open = false;
