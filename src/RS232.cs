@@ -178,7 +178,7 @@ namespace BrineRex
 				{
                     _commPort.PortName = channelName;
 					_commPort.Open();
-					_channelStatus = ("Open");
+					_channelStatus = "Open";
 					// Mono never raises DataReceived, so poll the port while it is open.
 					if (Type.GetType("Mono.Runtime") != null)
 						new Thread(PollChannel) { IsBackground = true }.Start();
@@ -233,7 +233,7 @@ namespace BrineRex
 		{
 			try
 			{
-                if (_channelStatus != ("Open"))
+                if (_channelStatus != "Open")
 				{
 					_commPort.BaudRate = int.Parse(baudRate);
 					_commPort.DataBits = int.Parse(dataBits);
